@@ -46,9 +46,9 @@ public class GameTests {
 		Load("Game", "wait 110");
 		Assert.Equal(9, Player.HP);
 		Assert.InRange(Enemy.transform.position.z, 1, 1.2f);
-		Play("wait 10");
-		Assert.Equal(8, Player.HP);
-		Player.HP = 1;
+		Enemy.ATK = 8;
+		Play("click 1", "wait 10");
+		Assert.Equal(1, Player.HP);
 		Play("wait 50");
 		Assert.True(Application.HasQuit);
 	}
@@ -102,9 +102,9 @@ public class GameTests {
 	[Fact]
 	public void HurtTakesAtLeastOneHP() {
 		Load("Game");
+		Player.SendMessage("Hurt", 0);
+		Player.def = 5;
 		Player.SendMessage("Hurt", 3);
-		Player.def = 1;
-		Player.SendMessage("Hurt", 3);
-		Assert.Equal(6, Player.HP);
+		Assert.Equal(7, Player.HP);
 	}
 }

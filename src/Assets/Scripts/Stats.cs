@@ -16,16 +16,14 @@ public class Stats : MonoBehaviour {
 	}
 	
 	void Update() {
-		if (Sender.tag == "Player") {
-			Sender.transform.SendMessage ("Dammage_Change", ATK);
-		}
-		if (Input.GetMouseButtonDown (1)) {
+		Sender.transform.SendMessage ("Dammage_Change", ATK);
+		if (Sender.tag == "Player" && Input.GetMouseButtonDown (1)) {
 			ATK += 1;
 		}
 	}
 
 	void Hurt(int Dammage) {
-		Dammage -= Dammage * def * 10;
+		Dammage -= Dammage * def / 10;
 		if (Dammage < 1)
 			Dammage = 1;
 		HP -= Dammage;
