@@ -6,7 +6,7 @@ public class Attack : MonoBehaviour {
 	public int Distance = 2;
 	int Dammage;
 	RaycastHit Hit;
-	float Value;
+	float Delay;
 
 	void Start () {
 		Sender = gameObject;
@@ -17,11 +17,11 @@ public class Attack : MonoBehaviour {
 	}
 
 	void Update ()  {
-		if (Value > 0) {
-			Value -= Time.deltaTime * 10;
+		if (Delay > 0) {
+			Delay -= Time.deltaTime * 10;
 		}
 
-		if (Value <= 0) {
+		if (Delay <= 0) {
 			Ray NewRay = new Ray (Sender.transform.position, Sender.transform.forward);
 
 			if (Sender.tag == "Player") {
@@ -29,7 +29,7 @@ public class Attack : MonoBehaviour {
 					if (Physics.Raycast (NewRay, out Hit, Distance)) {
 						if (Hit.collider.tag == "Enemy") {
 							Hit.transform.SendMessage ("Hurt", Dammage);
-							Value = 10;
+							Delay = 10;
 						}
 						if (Hit.collider.tag == "Button") {
 							Hit.transform.SendMessage ("Activate",Dammage);
@@ -43,7 +43,7 @@ public class Attack : MonoBehaviour {
 				if (Physics.Raycast (NewRay, out Hit, Distance)) {
 					if (Hit.collider.tag == "Player") {
 						Hit.transform.SendMessage ("Hurt", Dammage);
-						Value = 10;
+						Delay = 10;
 					}
 				}
 			}
