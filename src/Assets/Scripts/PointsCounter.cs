@@ -12,6 +12,6 @@ public class PointsCounter : MonoBehaviour {
 	}
 	
 	void Update () {
-		Sender.text = "Points: " + g.points + "\nWave: " + g.wave_number;;
+		Sender.text = "Points: " + g.points + "\nWave: " + g.wave_number;
 	}
 }
